@@ -64,8 +64,8 @@ namespace SearchCamera
 			if (split.Length == 3)
 			{
 				// Takes the third dash-separated piece of the first space-separated word in the
-				// first field; fewer than two dashes there throws IndexOutOfRangeException.
-				var replicaType = split[0].Split(' ')[0].Split('-')[2]; // [0] is the camera name
+				// first field; with fewer than two dashes there it is left empty.
+				var replicaType = split[0].Split(' ')[0].Split('-').ElementAtOrDefault(2); // [0] is the camera name
 
 				// put the replica type in front of the fields and output it
 				var parts = new[] { replicaType };

@@ -19,6 +19,7 @@ namespace SearchCamera.Tests
 				"XYZ-CM-101 Market Square north;52.0901;5.1212",
 				"XYZ-CM-102 Market Road;52.0890;5.1100",
 				"XYZ-CM-103 market square south;52.0899;5.1210",
+				"CM105 Market Square west;52.0902;5.1213",
 				"XYZ-CM-104 Market Square east;52.0900;5.1215;extra",
 			});
 			var output = new StringWriter();
@@ -34,6 +35,7 @@ namespace SearchCamera.Tests
 			var expected = string.Join(Environment.NewLine,
 				"101 | XYZ-CM-101 Market Square north | 52.0901 | 5.1212",
 				"103 | XYZ-CM-103 market square south | 52.0899 | 5.1210",
+				" | CM105 Market Square west | 52.0902 | 5.1213",
 				"");
 			Assert.Equal(expected, Run("MARKET", "square"));
 		}
