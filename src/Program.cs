@@ -52,7 +52,7 @@ namespace SearchCamera
 
 		/// <summary>
 		/// Returns null unless the line has exactly three semicolon-separated fields;
-		/// otherwise returns the replica type followed by the fields, joined with " | ".
+		/// otherwise returns the camera number followed by the fields, joined with " | ".
 		/// </summary>
 		/// <param name="cameraResult"></param>
 		/// <returns></returns>
@@ -65,10 +65,10 @@ namespace SearchCamera
 			{
 				// Takes the third dash-separated piece of the first space-separated word in the
 				// first field; with fewer than two dashes there it is left empty.
-				var replicaType = split[0].Split(' ')[0].Split('-').ElementAtOrDefault(2); // [0] is the camera name
+				var cameraNumber = split[0].Split(' ')[0].Split('-').ElementAtOrDefault(2); // [0] is the camera name
 
-				// put the replica type in front of the fields and output it
-				var parts = new[] { replicaType };
+				// put the camera number in front of the fields and output it
+				var parts = new[] { cameraNumber };
 				var joinedString = parts.Concat(split).ToArray();
 				return string.Join(" | ", joinedString);
 			}
