@@ -68,9 +68,7 @@ namespace SearchCamera
 				var cameraNumber = split[0].Split(' ')[0].Split('-').ElementAtOrDefault(2); // [0] is the camera name
 
 				// put the camera number in front of the fields and output it
-				var parts = new[] { cameraNumber };
-				var joinedString = parts.Concat(split).ToArray();
-				return string.Join(" | ", joinedString);
+				return string.Join(" | ", new[] { cameraNumber }.Concat(split));
 			}
 
 			return null;
